@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FSCameras : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FSDynamics : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FSModel : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}

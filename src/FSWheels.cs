@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class FSWheels : MonoBehaviour {
+
+	void Start () {
+	}
+	
+	void Update () {
+	}
+}
