@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using System.Collections.Generic;
 
 public class ButtonFuel : MonoBehaviour
 {
@@ -18,6 +19,8 @@ public class ButtonFuel : MonoBehaviour
     private InAppManager iap;
 
     private GameObject watchVideoButton;
+
+    private List<GameObject> litSlots = new List<GameObject>();
 
     /// <summary>
     /// One color per fuel slot, ten entries in all: three red, three orange, two yellow-green and
@@ -86,6 +89,9 @@ public class ButtonFuel : MonoBehaviour
     {
         // Refreshing the fuel display also closes the offers panel.
         openCloseBtn(true);
+        foreach (GameObject slot in litSlots)
+            Destroy(slot);
+        litSlots.Clear();
         int litFuel = PlayerPrefsHelper.GetFuel();
         for (int i = 0; i < litFuel; i++)
         {
@@ -95,6 +101,7 @@ public class ButtonFuel : MonoBehaviour
             litFuelInstanceRectTransform.localScale = Vector3.one;
             litFuelInstanceRectTransform.anchoredPosition = new Vector2(startLitPosition.x + (this.litOffsetX * i), startLitPosition.y);
             litFuelInstance.GetComponent<Image>().color = colors[i];
+            litSlots.Add(litFuelInstance);
         }
     }
 }

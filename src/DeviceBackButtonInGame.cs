@@ -9,6 +9,7 @@ public class DeviceBackButtonInGame : MonoBehaviour
 	MissionController missionController;
 	void Start () {
 		hudInfo = FindObjectOfType(typeof(HUDInfoMinimap)) as HUDInfoMinimap;
+		missionController = FindObjectOfType<MissionController>();
 	}
 
 	void performAcition(){

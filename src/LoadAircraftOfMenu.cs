@@ -12,7 +12,7 @@ public class LoadAircraftOfMenu : MonoBehaviour {
 	public Vector3 initRot;
 	TerrainScript terrain;
 	public Material[] groundMats;
-	public static int scale;
+	public static float scale;
 	public float cubemapOffset;
 	public Button CameraButton;
 	public HUDControl hudControl;
@@ -32,7 +32,7 @@ public class LoadAircraftOfMenu : MonoBehaviour {
 
 		CameraButton.enabled = false;
 
-		scale = PlayerPrefs.GetInt("scale");
+		scale = PlayerPrefs.GetFloat("scale");
 
 		Control = PlayerPrefs.GetInt("Control");
 

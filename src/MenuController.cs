@@ -205,9 +205,9 @@ public class MenuController : MonoBehaviour
 			PlayerPrefs.SetInt("PUSHCHECK", 1);
 		}
 
-		// Example: a balance of 7 stores 3, so the reminder fires after 3 * 3600 seconds; a full
-		// or overfull balance sends nothing.
-		PlayerPrefs.SetInt("PUSHGAS", ((int)Unibiller.GetCurrencyBalance(UnibillController.CURRENCY_GAS) - 10) * -1);
+		// Example: 7 units of fuel store 3, so the reminder fires after 3 * 3600 seconds; a full
+		// tank sends nothing.
+		PlayerPrefs.SetInt("PUSHGAS", (PlayerPrefsHelper.GetFuel() - 10) * -1);
 		int gas = PlayerPrefs.GetInt("PUSHGAS") * 3600;
 		if(gas>0)
 		{
@@ -242,9 +242,8 @@ public class MenuController : MonoBehaviour
 			ButtonFuel buttonFuel = GameObject.FindObjectOfType<ButtonFuel>();
 			
 			PlayerPrefs.SetInt("PUSHCHECK", 0);
-			// Only the Hours component is used, so whole days away add nothing and partial hours
-			// are dropped.
-			TGMediation.AddRewardCount(interval.Hours);
+			// One unit per whole hour away; partial hours are dropped.
+			TGMediation.AddRewardCount((int)interval.TotalHours);
 			buttonFuel.UpdateFuel();
 		}
 	}

@@ -48,6 +48,7 @@ public class TGConstructor : MonoBehaviour {
     public AircraftBuilder.AircraftPadrao aircraftPadraoSelected;
     public AircraftBuilder.EngineType engineTypeSelected;
     private float distancePivotZ;
+    private TextAsset configuration;
 
     void Start()
     {
@@ -55,6 +56,9 @@ public class TGConstructor : MonoBehaviour {
 
     public void createWithFile(FileInfo config)
     {
+        configuration = new TextAsset(File.ReadAllText(config.FullName));
+        configuration.name = Path.GetFileNameWithoutExtension(config.Name);
+        create();
     }
 
     private string getConfigurationValue(TextAsset txt, string key)
@@ -78,6 +82,55 @@ public class TGConstructor : MonoBehaviour {
 
     private void create()
     {
+        TextAsset cfg = configuration;
+        modelo = (GameObject)Resources.Load("AircraftCreator/" + getConfigurationValue(cfg, "modelo"));
+        aircraftName = getConfigurationValue(cfg, "aircraftName");
+        aircraftPadraoSelected = (AircraftBuilder.AircraftPadrao)System.Enum.Parse(typeof(AircraftBuilder.AircraftPadrao), getConfigurationValue(cfg, "aircraftPadraoSelected"));
+        haveGear = bool.Parse(getConfigurationValue(cfg, "haveGear"));
+        haveSpoiler = bool.Parse(getConfigurationValue(cfg, "haveSpoiler"));
+        maxSurfaceAngleDeflection = float.Parse(getConfigurationValue(cfg, "maxSurfaceAngleDeflection"));
+        maxRudderAngleOfDeflection = float.Parse(getConfigurationValue(cfg, "maxRudderAngleOfDeflection"));
+        maxSpoilerAngleDeflection = float.Parse(getConfigurationValue(cfg, "maxSpoilerAngleDeflection"));
+        flaps = System.Array.ConvertAll<string, float>(getConfigurationValue(cfg, "flaps").Split(','), float.Parse);
+        animationNames = getConfigurationValue(cfg, "animationNames").Split(',');
+        animationTimes = System.Array.ConvertAll<string, float>(getConfigurationValue(cfg, "animationTimes").Split(','), float.Parse);
+        materialCabine = (Material)Resources.Load("AircraftCreator/Texture/" + getConfigurationValue(cfg, "materialCabine"));
+        materialPilot = (Material)Resources.Load("AircraftCreator/Texture/" + getConfigurationValue(cfg, "materialPilot"));
+        materialExtra = (Material)Resources.Load("AircraftCreator/Texture/" + getConfigurationValue(cfg, "materialExtra"));
+        cockpitType = int.Parse(getConfigurationValue(cfg, "cockpitType"));
+        cockpitName = getConfigurationValue(cfg, "cockpitName");
+        pilotName = getConfigurationValue(cfg, "pilotName");
+        Sound_far = getConfigurationValue(cfg, "Sound_far");
+        Sound_stage1 = getConfigurationValue(cfg, "Sound_stage1");
+        Sound_stage2 = getConfigurationValue(cfg, "Sound_stage2");
+        Sound_engineOff = getConfigurationValue(cfg, "Sound_engineOff");
+        Sound_starter = getConfigurationValue(cfg, "Sound_starter");
+        extraScripts = getConfigurationValue(cfg, "extraScripts").Split(new char[] { ',' }, System.StringSplitOptions.RemoveEmptyEntries);
+        aircraftInfoName = getConfigurationValue(cfg, "aircraftInfoName");
+        airplaneScale = getConfigurationValue(cfg, "airplaneScale");
+
+        // The model and the base prefab's physics pivots are lined up before cameras and lights are
+        // placed on its parts; removeUnsusedUSIMFeatures strips every renderer outside the model, so
+        // the colliders leave the model after it.
+        createAircraft();
+        createModel();
+        removeUnsusedUSIMFeatures();
+        moveUSIMColliderAndAirplane();
+        changePositionBasedOnPivot(BuilderVARIABLES.USIM_WHEEL_PIVOT_FRONT, BuilderVARIABLES.WHEEL_MAIN_FRONT);
+        associateUSIMtoMODEL(BuilderVARIABLES.USIM_WHEEL_PIVOT_FRONT, BuilderVARIABLES.WHEEL_MAIN_FRONT);
+        modelColiderRemoveMaterial();
+        addThetisControllers();
+        setCameras();
+        setLights();
+        setSounds();
+        setAircraftInfo();
+        setExtraScripts();
+        setAutoPilot();
+        removeCloneWord();
+        setLayerAircraft();
+
+        if (install)
+            creator.install();
     }
 
     private void setLayerAircraft()
@@ -95,6 +148,7 @@ public class TGConstructor : MonoBehaviour {
 
     private void setAutoPilot()
     {
+        aircraft.AddComponent<Garrario.TGAutoPilot>();
     }
 
     private void setExtraScripts()

@@ -77,12 +77,9 @@ public class TGHeyZap : MonoBehaviour{
         HZIncentivizedAd.Fetch();
     }
 
-    /// <summary>
-    /// The banner listener method SetAdListeners is not called here, so the banner ready flag is
-    /// never updated by this path.
-    /// </summary>
     void Awake()
     {
+        SetAdListeners();
         SetInterstitialListeners();
         SetRewardedListeners();
         SetVideoListeners();

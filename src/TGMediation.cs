@@ -68,12 +68,9 @@ public class TGMediation : MonoBehaviour {
         HideBanner();
     }
 
-    /// <summary>
-    /// Always false, so the purchase flag written by PurchaseRemoveAds is not read here.
-    /// </summary>
     public static bool ShouldShowAds()
     {
-        return false;
+        return PlayerPrefs.GetInt(REMOVE_ADS_PURCHASED) == 0;
     }
 
     public static float GetBannerHeight()
@@ -110,6 +107,8 @@ public class TGMediation : MonoBehaviour {
     public static void ShowBanner()
     {
         Debug.Log("TGMediation ShowBanner()");
+        if (ShouldShowAds())
+            TGHeyZap.ShowAds();
     }
 
     public static void ShowRewarded()
@@ -125,11 +124,15 @@ public class TGMediation : MonoBehaviour {
 
     public static void ShowInterstitial()
     {
-     }
+        if (ShouldShowAds() && TGHeyZap.isReadyInterstitial())
+            TGHeyZap.ShowInterstitial();
+    }
 
-    static void ShowVideo()
+    public static void ShowVideo()
     {
         Debug.Log("TGMediation ShowVideo()");
+        if (TGHeyZap.isReadyVideo())
+            TGHeyZap.ShowVideo();
     }
 
     public static bool isReadyBanner()

@@ -43,12 +43,9 @@ public class TGMediationTest : MonoBehaviour{
 
      }
 
-    /// <summary>
-    /// Left with no action; the video button does nothing.
-    /// </summary>
     public void ShowVideo()
     {
-
+        TGMediation.ShowVideo();
     }
     public void ShowRewarded()
     {

@@ -1,0 +1,40 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Player
+{
+	/// <summary>
+	/// Scene "MediationTest": TGMediationTest with a checkmark per ad kind (lit while that ad is ready), the banner panel
+	/// and a button per ad kind, beside a TGMediation object that sets the ads up.
+	/// </summary>
+	public static class AdsTestSceneBuilder
+	{
+		public static void Register()
+		{
+			Engine.RegisterScene("MediationTest", () => {
+				new GameObject("TGMediation").AddComponent<TGMediation>();
+				TGMediationTest test = new GameObject("TGMediationTest").AddComponent<TGMediationTest>();
+				test.bannerCheckmark = Checkmark(test, "Banner");
+				test.interstitialCheckmark = Checkmark(test, "Interstitial");
+				test.videoCheckmark = Checkmark(test, "Video");
+				test.rewardedCheckmark = Checkmark(test, "Rewarded");
+				GameObject panel = new GameObject("BannerPanel");
+				panel.transform.SetParent(test.transform);
+				test.bannerPanel = panel.AddComponent<RectTransform>();
+			});
+		}
+
+		static GameObject Checkmark(TGMediationTest test, string ad)
+		{
+			GameObject button = new GameObject("BtnShow" + ad);
+			button.transform.SetParent(test.transform);
+			button.AddComponent<Image>();
+			button.AddComponent<Button>().onClick.AddCall(test, "Show" + ad);
+			GameObject check = new GameObject(ad + "Checkmark");
+			check.transform.SetParent(button.transform);
+			check.AddComponent<Text>().text = ad + " ready";
+			check.SetActive(false);
+			return check;
+		}
+	}
+}

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+namespace Player
+{
+	/// <summary>
+	/// Scene "Loading": the LoadingScene script with the TextMesh that shows the progress.
+	/// </summary>
+	public static class LoadingSceneBuilder
+	{
+		public static void Register()
+		{
+			Engine.RegisterScene("Loading", () => {
+				LoadingScene loading = new GameObject("LoadingScene").AddComponent<LoadingScene>();
+				GameObject completion = new GameObject("Completion");
+				completion.transform.SetParent(loading.transform);
+				loading.completion = completion.AddComponent<TextMesh>();
+			});
+		}
+	}
+}

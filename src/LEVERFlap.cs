@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Thetis.USIM {
+
+	/// <summary>
+	/// Flap lever.
+	/// </summary>
+	public class LEVERFlap : LeverCockpit {
+	}
+}

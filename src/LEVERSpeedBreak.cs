@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Thetis.USIM {
+
+	/// <summary>
+	/// Speed brake lever.
+	/// </summary>
+	public class LEVERSpeedBreak : LeverCockpit {
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Thetis.USIM {
+
+	/// <summary>
+	/// Throttle lever.
+	/// </summary>
+	public class LEVERThrottle : LeverCockpit {
+	}
+}
