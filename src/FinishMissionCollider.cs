@@ -67,7 +67,7 @@ public class FinishMissionCollider : MonoBehaviour {
         }
         else
         {
-            if (other.gameObject.layer == aircraftLayer)
+            if (gameManager.CanFinishMission() && other.gameObject.layer == aircraftLayer)
             {
                 gameManager.FinishMission(true, true);
             }

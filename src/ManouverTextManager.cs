@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Floating text shown where a manoeuvre or target was done; it fades out by removing itself.
+/// Floating text shown where a target was passed; it removes itself after lifeTime seconds.
 /// </summary>
 public class ManouverTextManager : MonoBehaviour {
 

@@ -17,6 +17,7 @@ public class TGGameManager : MonoBehaviour
     {
         // Normal time is restored before leaving the scene.
         Time.timeScale = 1;
+        airplaneFinishedTheMission = true;
         if (success == true)
         {
             // Mission_00_ missions record no status and unlock nothing, but a success still earns
@@ -56,6 +57,6 @@ public class TGGameManager : MonoBehaviour
 
     public bool CanFinishMission()
     {
-        return true;
+        return !airplaneFinishedTheMission;
     }
 }

@@ -124,6 +124,19 @@ public class MissionTests
 		Assert.Equal(5, PlayerPrefsHelper.GetFuel());
 	}
 
+	[Fact]
+	public void FinishZoneEndsTheMissionOnce()
+	{
+		Fly("Mission_03_newyork", 1, 1);
+		PlayerPrefs.SetInt("REWARDED_INITIALIZED", 1);
+		TGMediation.SetRewardCount(4);
+		Engine.Step();
+		Plane.position = GameObject.Find("FinishMissionZone").transform.position;
+		Engine.Run(0.2f);
+		Assert.Equal(MissionStatus.LandCompleted, PlayerPrefsHelper.GetMissionStatus("ailerontrainner", "Mission_03_newyork"));
+		Assert.Equal(5, PlayerPrefsHelper.GetFuel());
+	}
+
 	[Theory]
 	[InlineData("h200 p370", Missions.Loop, Missions.OutsideLoop)]
 	[InlineData("h200 p-370", Missions.OutsideLoop, Missions.Loop)]
