@@ -54,6 +54,8 @@ public class FinishMissionCollider : MonoBehaviour {
 	/// </summary>
 	void OnTriggerStay(Collider other)
 	{
+        // A reset replaces the aircraft's TGDestroyAircraft, so the one found at Start may be gone.
+        if (destroyAircraft == null) { destroyAircraft = FindObjectOfType<TGDestroyAircraft>(); }
         if (destroyAircraft.isDestroyed)
         {
             return;

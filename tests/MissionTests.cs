@@ -125,12 +125,15 @@ public class MissionTests
 	}
 
 	[Fact]
-	public void FinishZoneEndsTheMissionOnce()
+	public void FinishZoneEndsTheMissionOnceAlsoAfterACrashAndReset()
 	{
 		Fly("Mission_03_newyork", 1, 1);
 		PlayerPrefs.SetInt("REWARDED_INITIALIZED", 1);
 		TGMediation.SetRewardCount(4);
 		Engine.Step();
+		Object.FindObjectOfType<TGDestroyAircraft>().DestroyAirplane();
+		Player.Program.Execute("click BtnReset");
+		Player.Program.Execute("wait 1.5");
 		Plane.position = GameObject.Find("FinishMissionZone").transform.position;
 		Engine.Run(0.2f);
 		Assert.Equal(MissionStatus.LandCompleted, PlayerPrefsHelper.GetMissionStatus("ailerontrainner", "Mission_03_newyork"));

@@ -18,20 +18,16 @@ namespace Player
 				test.interstitialCheckmark = Checkmark(test, "Interstitial");
 				test.videoCheckmark = Checkmark(test, "Video");
 				test.rewardedCheckmark = Checkmark(test, "Rewarded");
-				GameObject panel = new GameObject("BannerPanel");
-				panel.transform.SetParent(test.transform);
-				test.bannerPanel = panel.AddComponent<RectTransform>();
+				test.bannerPanel = SceneParts.Child(test.gameObject, "BannerPanel").AddComponent<RectTransform>();
 			});
 		}
 
 		static GameObject Checkmark(TGMediationTest test, string ad)
 		{
-			GameObject button = new GameObject("BtnShow" + ad);
-			button.transform.SetParent(test.transform);
+			GameObject button = SceneParts.Child(test.gameObject, "BtnShow" + ad);
 			button.AddComponent<Image>();
 			button.AddComponent<Button>().onClick.AddCall(test, "Show" + ad);
-			GameObject check = new GameObject(ad + "Checkmark");
-			check.transform.SetParent(button.transform);
+			GameObject check = SceneParts.Child(button, ad + "Checkmark");
 			check.AddComponent<Text>().text = ad + " ready";
 			check.SetActive(false);
 			return check;

@@ -114,8 +114,7 @@ namespace Player
 
 		static GameObject Part(GameObject parent, string name, Vector3 position)
 		{
-			GameObject part = new GameObject(name);
-			part.transform.SetParent(parent.transform);
+			GameObject part = SceneParts.Child(parent, name);
 			part.transform.localPosition = position;
 			return part;
 		}

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Player.SceneParts;
 using UnityEngine.UI;
 
 namespace Player
@@ -251,19 +252,6 @@ namespace Player
 			Button button = Child(parent, name).AddComponent<Button>();
 			button.onClick.AddCall(target, method);
 			return button;
-		}
-
-		static GameObject Child(GameObject parent, string name)
-		{
-			GameObject o = new GameObject(name);
-			o.transform.SetParent(parent.transform);
-			return o;
-		}
-
-		static T Named<T>(T asset, string name) where T : Object
-		{
-			asset.name = name;
-			return asset;
 		}
 	}
 }

@@ -11,9 +11,7 @@ namespace Player
 		{
 			Engine.RegisterScene("Loading", () => {
 				LoadingScene loading = new GameObject("LoadingScene").AddComponent<LoadingScene>();
-				GameObject completion = new GameObject("Completion");
-				completion.transform.SetParent(loading.transform);
-				loading.completion = completion.AddComponent<TextMesh>();
+				loading.completion = SceneParts.Child(loading.gameObject, "Completion").AddComponent<TextMesh>();
 			});
 		}
 	}

@@ -238,9 +238,7 @@ namespace Player
 
 		static Sprite NewSprite(string name)
 		{
-			Sprite s = new Sprite();
-			s.name = name;
-			return s;
+			return SceneParts.Named(new Sprite(), name);
 		}
 
 		static Sprite[] NewSprites(string[] names)

@@ -1,4 +1,5 @@
 using UnityEngine;
+using static Player.SceneParts;
 using UnityEngine.UI;
 
 namespace Player
@@ -101,19 +102,6 @@ namespace Player
 			GameObject o = Child(parent, name);
 			o.AddComponent<Text>().text = text;
 			return o;
-		}
-
-		static GameObject Child(GameObject parent, string name)
-		{
-			GameObject o = new GameObject(name);
-			o.transform.SetParent(parent.transform);
-			return o;
-		}
-
-		static T Named<T>(T asset, string name) where T : Object
-		{
-			asset.name = name;
-			return asset;
 		}
 	}
 }

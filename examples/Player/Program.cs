@@ -21,6 +21,8 @@ namespace Player
 			{
 				Execute(line);
 			}
+			// As when a Unity game quits, the saved game is written out.
+			PlayerPrefs.Save();
 		}
 
 		public static void RegisterAll()
