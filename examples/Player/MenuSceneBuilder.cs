@@ -54,7 +54,7 @@ namespace Player
 			Wire(NewImage("BtnWatchVideo", fuelPanel.transform), buttonFuel, "rewarded");
 			Wire(NewImage("BtnBuyFuel", fuelPanel.transform), buttonFuel, "buyFuel");
 			Wire(NewImage("BtnCloseFuel", fuelPanel.transform), buttonFuel, "openCloseBtn", true);
-			buttonFuel.litFuelPrefab = Engine.MakePrefab("LitFuel", o => { o.AddComponent<RectTransform>(); o.AddComponent<Image>(); });
+			buttonFuel.litFuelPrefab = Engine.MakePrefab("LitFuel", o => { o.AddComponent<RectTransform>(); o.AddComponent<Image>(); NewText("FuelUnit", o.transform, "[#]"); });
 
 			GameObject play = NewImage("ButtonPlay", canvas);
 			ButtonPlay buttonPlay = play.AddComponent<ButtonPlay>();

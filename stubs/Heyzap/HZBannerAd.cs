@@ -8,19 +8,18 @@ namespace Heyzap
 	{
 		public delegate void AdDisplayListener(string adState, string adTag);
 
-		static AdDisplayListener listener;
+		static readonly HZAdChannel channel = new HZAdChannel();
 		static HZBannerShowOptions shown;
 
 		public static void SetDisplayListener(AdDisplayListener l)
 		{
-			listener = l;
+			channel.Listen(l == null ? null : new System.Action<string, string>(l));
 		}
 
 		public static void ShowWithOptions(HZBannerShowOptions options)
 		{
 			shown = options;
-			Tell("available");
-			Tell("show");
+			channel.Tell("available", "show");
 		}
 
 		public static void Hide()
@@ -28,7 +27,7 @@ namespace Heyzap
 			if (shown != null)
 			{
 				shown = null;
-				Tell("hide");
+				channel.Tell("hide");
 			}
 		}
 
@@ -46,14 +45,6 @@ namespace Heyzap
 			}
 			banner = new Rect(0, shown.Position == "top" ? 0 : Screen.height - 50, 320, 50);
 			return true;
-		}
-
-		static void Tell(string state)
-		{
-			if (listener != null)
-			{
-				listener(state, "default");
-			}
 		}
 	}
 }

@@ -5,30 +5,21 @@ namespace Heyzap
 	{
 		public delegate void AdDisplayListener(string adState, string adTag);
 
-		static AdDisplayListener listener;
+		static readonly HZAdChannel channel = new HZAdChannel();
 
 		public static void SetDisplayListener(AdDisplayListener l)
 		{
-			listener = l;
+			channel.Listen(l == null ? null : new System.Action<string, string>(l));
 		}
 
 		public static void Fetch()
 		{
-			Tell("available");
+			channel.Tell("available");
 		}
 
 		public static void Show()
 		{
-			Tell("show");
-			Tell("hide");
-		}
-
-		static void Tell(string state)
-		{
-			if (listener != null)
-			{
-				listener(state, "default");
-			}
+			channel.Tell("show", "hide");
 		}
 	}
 }
