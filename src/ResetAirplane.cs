@@ -18,7 +18,8 @@ public class ResetAirplane : MonoBehaviour {
 	Joystick3DLeft joyLeft;
 	Joystick3DRight joyRight;
 	private int showVideoCount;
-	private bool saveTrackRenderer;
+	// The terrain stays shown on a reset that no crash preceded.
+	private bool saveTrackRenderer = true;
 	private HUDCamera hudcamera;
 	private HUDExtra hudExtra;
 

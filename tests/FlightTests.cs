@@ -126,7 +126,11 @@ public class FlightTests
 	[Fact]
 	public void NoseDownOnTheGroundCrashesAndResetBringsThePlaneBack()
 	{
-		GameObject plane = Fly();
+		Fly();
+		Click("BtnReset");
+		Engine.Run(1.2f);
+		Assert.True(Object.FindObjectOfType<TerrainScript>().GetComponent<MeshRenderer>().enabled);
+		GameObject plane = Object.FindObjectOfType<TGPlaneControl>().gameObject;
 		Vector3 start = plane.transform.position;
 		plane.transform.position = start + new Vector3(0, -1, 0);
 		plane.transform.eulerAngles = new Vector3(30, 180, 0);
