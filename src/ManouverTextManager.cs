@@ -1,14 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// Floating text shown where a target was passed; it removes itself after lifeTime seconds.
+/// Floating text shown where a target was passed.
 /// </summary>
 public class ManouverTextManager : MonoBehaviour {
 
-	public float lifeTime = 3f;
-
 	public void setTexto(string texto){
 		GetComponent<TextMesh>().text = texto;
-		Destroy(gameObject, lifeTime);
 	}
 }

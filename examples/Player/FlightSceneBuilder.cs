@@ -10,7 +10,8 @@ namespace Player
 	/// </summary>
 	public static class FlightSceneBuilder
 	{
-		static readonly string[] Cities = {
+		// The fields in LoadAircraftOfMenu's stage order (groundMats), then the free starting city.
+		public static readonly string[] Cities = {
 			"bargteheide", "elfarobeach", "foggyfield", "gaushornermoor", "golfcourse", "heringsdorfairport", "luebeckairport",
 			"schollhall", "sportplaza", "stpeter", "summerpark", "tellingstedt", "wiesbeischiphorst", "winterpark", "newyork"
 		};

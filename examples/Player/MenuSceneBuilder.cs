@@ -10,16 +10,8 @@ namespace Player
 	/// </summary>
 	public static class MenuSceneBuilder
 	{
-		static readonly string[] airplanes = {
-			"ailerontrainner", "cezna_172", "foker_dreidcke_1", "mc_300_bloodhorse", "spitfire_super_world_war_2",
-			"zero_a6_mitshu", "richtofe_red_baron_war_1", "fighter_14", "fighter_15", "fighter_22",
-			"corair_fu41_after_world_war", "corair_fu41_world_war_2", "arbus_380_neo_emarites", "boing_747_8i_lifthanza",
-			"cezna_182" };
-		static readonly string[] cities = {
-			"newyork", "bargteheide", "foggyfield", "gaushornermoor", "heringsdorfairport", "luebeckairport", "stpeter",
-			"wiesbeischiphorst", "winterpark", "elfarobeach", "golfcourse", "schollhall", "sportplaza", "summerpark",
-			"tellingstedt" };
-		static readonly string[] offers = { "packall", "premiumsubscribe", "packsmall", "packmilitary", "packcommercial",
+		// The packs of the offers panel, each with its purchase button.
+		public static readonly string[] Offers = { "packall", "premiumsubscribe", "packsmall", "packmilitary", "packcommercial",
 			"europepack", "northamericapack" };
 
 		public static void Register()
@@ -78,8 +70,8 @@ namespace Player
 			citiesList.AddComponent<ScrollRect>().content = UI("CitiesContent", citiesList.transform).GetComponent<RectTransform>();
 			citiesList.AddComponent<MenuContainerCities>();
 
-			menu.airplaneTextures = NewSprites(airplanes);
-			menu.citiesTextures = NewSprites(cities);
+			menu.airplaneTextures = NewSprites(InAppManager.rcSmall, InAppManager.rcMilitary, InAppManager.rcCommercial);
+			menu.citiesTextures = NewSprites(FlightSceneBuilder.Cities);
 			menu.missionNumberSprites = new Sprite[20];
 			for (int i = 0; i < 20; i++)
 			{
@@ -132,7 +124,7 @@ namespace Player
 			NewText("TextOffers", offersPanel.transform, "Offers");
 			menu.offerButton = NewImage("BtnOffers", canvas);
 			Wire(menu.offerButton, offersPanel, "SetActive", true);
-			foreach (string offer in offers)
+			foreach (string offer in Offers)
 			{
 				Wire(NewImage("BtnOffer_" + offer, offersPanel.transform), inApp, "StartPurchase", offer);
 			}
@@ -241,14 +233,17 @@ namespace Player
 			return SceneParts.Named(new Sprite(), name);
 		}
 
-		static Sprite[] NewSprites(string[] names)
+		static Sprite[] NewSprites(params string[][] groups)
 		{
-			Sprite[] sprites = new Sprite[names.Length];
-			for (int i = 0; i < names.Length; i++)
+			System.Collections.Generic.List<Sprite> sprites = new System.Collections.Generic.List<Sprite>();
+			foreach (string[] names in groups)
 			{
-				sprites[i] = NewSprite(names[i]);
+				foreach (string name in names)
+				{
+					sprites.Add(NewSprite(name));
+				}
 			}
-			return sprites;
+			return sprites.ToArray();
 		}
 	}
 }

@@ -57,6 +57,7 @@ namespace Player
 			mc.manouverText = Engine.MakePrefab("ManouverText", root => {
 				root.AddComponent<TextMesh>().fontSize = 2;
 				root.AddComponent<ManouverTextManager>();
+				root.AddComponent<DestroyAfterSeconds>().TimeToDestroy = 3f;
 				GameObject shadow = Child(root, "ManouverTextShadow");
 				shadow.AddComponent<TextMesh>().fontSize = 2;
 				shadow.AddComponent<ManouverTextManager>();

@@ -9,14 +9,12 @@ namespace Player
 	/// </summary>
 	public static class StoreObjects
 	{
-		static readonly string[] packs = { "packall", "premiumsubscribe", "packsmall", "packmilitary", "packcommercial",
-			"europepack", "northamericapack" };
-
 		public static void Build()
 		{
 			new GameObject("UnibillController").AddComponent<UnibillController>();
 			Transform canvas = GameObject.Find("Canvas").transform;
 			ButtonOffers offers = canvas.FindChild("BtnOffers").gameObject.AddComponent<ButtonOffers>();
+			string[] packs = MenuSceneBuilder.Offers;
 			offers.packIds = packs;
 			offers.checks = new GameObject[packs.Length];
 			for (int i = 0; i < packs.Length; i++)
