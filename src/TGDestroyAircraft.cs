@@ -10,6 +10,7 @@ public class TGDestroyAircraft : MonoBehaviour {
 
 	public void DestroyAirplane () {
 		isDestroyed = true;
+		Debug.Log ("TGDestroyAircraft: aircraft destroyed");
 		Rigidbody body = FindObjectOfType<TGPlaneControl>().GetComponent<Rigidbody>();
 		body.velocity = Vector3.zero;
 		body.angularVelocity = Vector3.zero;

@@ -132,10 +132,7 @@ public class FlightTests
 		Assert.True(Object.FindObjectOfType<TerrainScript>().GetComponent<MeshRenderer>().enabled);
 		GameObject plane = Object.FindObjectOfType<TGPlaneControl>().gameObject;
 		Vector3 start = plane.transform.position;
-		plane.transform.position = start + new Vector3(0, -1, 0);
-		plane.transform.eulerAngles = new Vector3(30, 180, 0);
-
-		Engine.Run(0.2f);
+		Player.Program.Execute("fly h-1 p-30");
 		Assert.True(Object.FindObjectOfType<TGDestroyAircraft>().isDestroyed);
 		Assert.True(plane.GetComponent<Rigidbody>().isKinematic);
 

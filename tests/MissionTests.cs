@@ -23,43 +23,17 @@ public class MissionTests
 		Engine.Step();
 	}
 
-	static Transform Plane { get { return Object.FindObjectOfType<TGPlaneControl>().transform; } }
-
 	static string Shown(string name)
 	{
 		GameObject o = GameObject.Find(name);
 		return o == null ? null : o.GetComponent<Text>().text;
 	}
 
-	// Moves like "h200 p360 r-180": h = height above the start, p = pitch up, r = roll, 5 degrees a frame.
-	static void Move(string moves)
-	{
-		float ground = Object.FindObjectOfType<LoadAircraftOfMenu>().initpos.y;
-		foreach (string m in moves.Split(' '))
-		{
-			float v = float.Parse(m.Substring(1), System.Globalization.CultureInfo.InvariantCulture);
-			if (m[0] == 'h')
-			{
-				Plane.position = new Vector3(Plane.position.x, ground + v, Plane.position.z);
-				Engine.Run(0.2f);
-				continue;
-			}
-			for (int i = 0; i < Mathf.Abs(v) / 5; i++)
-			{
-				Plane.Rotate(m[0] == 'p' ? -5 * Mathf.Sign(v) : 0, 0, m[0] == 'r' ? 5 * Mathf.Sign(v) : 0);
-				Engine.Step();
-			}
-		}
-	}
-
 	static void PassTargets()
 	{
 		foreach (MissionsColliders target in Object.FindObjectsOfType<MissionsColliders>())
 		{
-			Plane.position = target.transform.position;
-			Engine.Run(0.1f);
-			Plane.position = target.transform.position + Vector3.up * 200;
-			Engine.Run(0.1f);
+			Player.Program.Execute("pass " + target.name);
 		}
 	}
 
@@ -85,7 +59,7 @@ public class MissionTests
 			new[] { Shown("ManouverTime0"), Shown("ManouverTime1"), Shown("ManouverTime2"), Shown("ManouverTime3") });
 		Assert.Empty(Object.FindObjectsOfType<MissionsColliders>());
 		Assert.Contains(Object.FindObjectsOfType<TextMesh>(), t => t.text == "GOAL \nPASSED");
-		Move("h200 p360");
+		Player.Program.Execute("fly h200 p360");
 		Assert.Equal("1/1", Shown("ManouverTime3"));
 		Assert.Equal("StarCompleted", GameObject.Find("BtnHelp3").GetComponent<Image>().sprite.name);
 	}
@@ -101,7 +75,7 @@ public class MissionTests
 		Player.Program.Execute("click BtnTryToLand");
 		Player.Program.Execute("wait 1.5");
 		Assert.Equal(new[] { "Land the aircraft", "0/1" }, new[] { Shown("ManouverName0"), Shown("ManouverTime0") });
-		Move("h100 h0");
+		Player.Program.Execute("fly h100 h0");
 		Player.Program.Execute("wait 3");
 		Assert.NotNull(GameObject.Find("MissionCompleteIsLanded"));
 		Player.Program.Execute("wait 4");
@@ -134,8 +108,7 @@ public class MissionTests
 		Object.FindObjectOfType<TGDestroyAircraft>().DestroyAirplane();
 		Player.Program.Execute("click BtnReset");
 		Player.Program.Execute("wait 1.5");
-		Plane.position = GameObject.Find("FinishMissionZone").transform.position;
-		Engine.Run(0.2f);
+		Player.Program.Execute("pass FinishMissionZone");
 		Assert.Equal(MissionStatus.LandCompleted, PlayerPrefsHelper.GetMissionStatus("ailerontrainner", "Mission_03_newyork"));
 		Assert.Equal(5, PlayerPrefsHelper.GetFuel());
 	}
@@ -154,7 +127,7 @@ public class MissionTests
 	public void ManoeuvreRules(string moves, Missions counted, Missions notCounted)
 	{
 		Fly("Mission_03_newyork", (int) counted, 1, (int) notCounted, 1);
-		Move(moves);
+		Player.Program.Execute("fly " + moves);
 		Assert.Equal(new[] { "1/1", "0/1" }, new[] { Shown("ManouverTime0"), Shown("ManouverTime1") });
 	}
 }

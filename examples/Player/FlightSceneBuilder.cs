@@ -97,14 +97,6 @@ namespace Player
 
 		static void Build()
 		{
-			if (TGGameManager.currentMission == null)
-			{
-				TGGameManager.currentMission = new DefinitionMission { name = "Mission_01_bargteheide" };
-				TGGameManager.currentMission.missionTypes.Add(DefinitionMission.MissionType.Loop);
-				TGGameManager.currentMission.missionQuantity.Add(1);
-				TGGameManager.currentAirplane = new DefinitionAirplane { name = "ailerontrainner" };
-			}
-
 			GameObject terrain = new GameObject("Terrain");
 			terrain.tag = "Ground";
 			terrain.transform.position = new Vector3(0, -0.6f, 0);

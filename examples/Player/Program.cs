@@ -69,6 +69,29 @@ namespace Player
 			case "wait":
 				Engine.Run(Number(w[1]));
 				break;
+			case "fly":
+				Transform plane = Plane();
+				for (int i = 1; i < w.Length && plane != null; i++)
+				{
+					Fly(plane, w[i][0], Number(w[i].Substring(1)));
+				}
+				break;
+			case "pass":
+				GameObject target = GameObject.Find(w[1]);
+				plane = Plane();
+				if (target == null)
+				{
+					Engine.Output("no object " + w[1]);
+				}
+				else if (plane != null)
+				{
+					Vector3 at = target.transform.position;
+					plane.position = at;
+					Engine.Run(0.1f);
+					plane.position = at + Vector3.up * 200;
+					Engine.Run(0.1f);
+				}
+				break;
 			case "show":
 				foreach (Text t in UnityEngine.Object.FindObjectsOfType<Text>())
 				{
@@ -82,6 +105,34 @@ namespace Player
 			default:
 				Engine.Output("unknown command " + w[0]);
 				break;
+			}
+		}
+
+		static Transform Plane()
+		{
+			TGPlaneControl plane = UnityEngine.Object.FindObjectOfType<TGPlaneControl>();
+			if (plane == null)
+			{
+				Engine.Output("no aircraft");
+			}
+			return plane != null ? plane.transform : null;
+		}
+
+		// The game has no flight model: the player's hand moves the aircraft. 'h': that many metres above the start,
+		// then 0.2 s; 'p', 'r': pitches the nose up or rolls by that many degrees, 5 degrees a frame.
+		static void Fly(Transform plane, char move, float value)
+		{
+			if (move == 'h')
+			{
+				float ground = UnityEngine.Object.FindObjectOfType<LoadAircraftOfMenu>().initpos.y;
+				plane.position = new Vector3(plane.position.x, ground + value, plane.position.z);
+				Engine.Run(0.2f);
+				return;
+			}
+			for (int i = 0; i < Mathf.Abs(value) / 5; i++)
+			{
+				plane.Rotate(move == 'p' ? -5 * Mathf.Sign(value) : 0, 0, move == 'r' ? 5 * Mathf.Sign(value) : 0);
+				Engine.Step();
 			}
 		}
 
