@@ -90,7 +90,9 @@ public class ButtonFuel : MonoBehaviour
         // Refreshing the fuel display also closes the offers panel.
         openCloseBtn(true);
         foreach (GameObject slot in litSlots)
+        {
             Destroy(slot);
+        }
         litSlots.Clear();
         int litFuel = PlayerPrefsHelper.GetFuel();
         for (int i = 0; i < litFuel; i++)

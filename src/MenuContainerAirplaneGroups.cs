@@ -1,6 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// The airplanes list: a button per airplane group, and per group a container made from
@@ -71,7 +72,7 @@ public class MenuContainerAirplaneGroups : MonoBehaviour
 	{
 		string lastGroup = PlayerPrefsHelper.GetLastAirplaneGroup();
 		string lastAirplane = PlayerPrefsHelper.GetLastAirplane();
-		MenuButtonAirplane button = this.airplaneButtons.Find(b => b.airplane.name == lastAirplane && (lastGroup == string.Empty || b.airplane.group == lastGroup)) ?? this.airplaneButtons[0];
+		MenuButtonAirplane button = this.airplaneButtons.Where(b => b.airplane.name == lastAirplane && (lastGroup == string.Empty || b.airplane.group == lastGroup)).DefaultIfEmpty(this.airplaneButtons[0]).First();
 		ShowGroup(button.airplane.group);
 		SelectAirplane(button);
 	}

@@ -44,10 +44,17 @@ public class MenuContainerCities : MonoBehaviour
 	void Start()
 	{
 		string lastCity = PlayerPrefsHelper.GetLastCity();
-		MenuButtonCity button = this.cityButtons.Find(b => b.owned && b.city.name == lastCity) ?? this.cityButtons.Find(b => b.owned);
-		if (button != null)
+		MenuButtonCity selected = null;
+		foreach (MenuButtonCity button in this.cityButtons)
 		{
-			SelectCity(button.city);
+			if (button.owned && (selected == null || button.city.name == lastCity))
+			{
+				selected = button;
+			}
+		}
+		if (selected != null)
+		{
+			SelectCity(selected.city);
 		}
 	}
 

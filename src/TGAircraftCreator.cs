@@ -7,25 +7,70 @@ using System.Collections.Generic;
 /// </summary>
 public class TGAircraftCreator : MonoBehaviour {
 
-	public float eixoDistancia, dist;
-	public Material materialExtra, materialCabine, materialPilot;
-	public string cockpitTextureName, pilotTextureName;
+	public float eixoDistancia;
+	public float dist;
+	public Material materialExtra;
+	public Material materialCabine;
+	public Material materialPilot;
+	public string cockpitTextureName;
+	public string pilotTextureName;
 	public GameObject cabineLow;
-	public string Sound_far, Sound_stage1, Sound_stage2, Sound_engineOff, Sound_starter;
-	public GameObject soundStage1, soundStage2, soundFar, soundAirframestress, soundRoll, soundStall, soundWindSounds, soundPeopleScreaming, soundPeopleTalking, soundExplosion, soundSeatBelt;
+	public string Sound_far;
+	public string Sound_stage1;
+	public string Sound_stage2;
+	public string Sound_engineOff;
+	public string Sound_starter;
+	public GameObject soundStage1;
+	public GameObject soundStage2;
+	public GameObject soundFar;
+	public GameObject soundAirframestress;
+	public GameObject soundRoll;
+	public GameObject soundStall;
+	public GameObject soundWindSounds;
+	public GameObject soundPeopleScreaming;
+	public GameObject soundPeopleTalking;
+	public GameObject soundExplosion;
+	public GameObject soundSeatBelt;
 	public AircraftBuilder.EngineType engineTypeSelected;
-	public List<GameObject> lights = new List<GameObject>(), rotatingWheels = new List<GameObject>(), glass = new List<GameObject>(), cromo = new List<GameObject>(), cockpitPainel = new List<GameObject>(), engines = new List<GameObject>(), meshAvioes = new List<GameObject>();
+	public List<GameObject> lights = new List<GameObject>();
+	public List<GameObject> rotatingWheels = new List<GameObject>();
+	public List<GameObject> glass = new List<GameObject>();
+	public List<GameObject> cromo = new List<GameObject>();
+	public List<GameObject> cockpitPainel = new List<GameObject>();
+	public List<GameObject> engines = new List<GameObject>();
+	public List<GameObject> meshAvioes = new List<GameObject>();
 
-	public void addToLights (GameObject g) { lights.Add(g); }
-	public void addToRotatingWheels (GameObject g) { rotatingWheels.Add(g); }
-	public void addToGlass (GameObject g) { glass.Add(g); }
-	public void addToCromo (GameObject g) { cromo.Add(g); }
-	public void addToCockpitPainel (GameObject g) { cockpitPainel.Add(g); }
-	public void addToEngines (GameObject g) { engines.Add(g); }
-	public void addToMeshAvioes (GameObject g) { meshAvioes.Add(g); }
+	public void addToLights (GameObject g) {
+		lights.Add(g);
+	}
+
+	public void addToRotatingWheels (GameObject g) {
+		rotatingWheels.Add(g);
+	}
+
+	public void addToGlass (GameObject g) {
+		glass.Add(g);
+	}
+
+	public void addToCromo (GameObject g) {
+		cromo.Add(g);
+	}
+
+	public void addToCockpitPainel (GameObject g) {
+		cockpitPainel.Add(g);
+	}
+
+	public void addToEngines (GameObject g) {
+		engines.Add(g);
+	}
+
+	public void addToMeshAvioes (GameObject g) {
+		meshAvioes.Add(g);
+	}
 
 	public void install () {
-		if(LoadAircraftOfMenu.scale > 0) transform.localScale = Vector3.one * LoadAircraftOfMenu.scale;
+		if(LoadAircraftOfMenu.scale > 0)
+			transform.localScale = Vector3.one * LoadAircraftOfMenu.scale;
 		GetComponent<Rigidbody>().isKinematic = false;
 
 		new GameObject("JoystickManche").AddComponent<JoystickManche>();

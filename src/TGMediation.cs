@@ -126,7 +126,7 @@ public class TGMediation : MonoBehaviour {
     {
         if (ShouldShowAds() && TGHeyZap.isReadyInterstitial())
             TGHeyZap.ShowInterstitial();
-    }
+     }
 
     public static void ShowVideo()
     {

@@ -7,8 +7,6 @@ using System.Collections.Generic;
 /// </summary>
 public class UnibillController : MonoBehaviour {
 
-	public static string CURRENCY_GAS = "gas";
-
 	static string[][] products = {
 		new string[] { InAppManager.IAP_ALL_PRODUCTS, InAppManager.IAP_PREMIUM_SUBSCRIBE, InAppManager.IAP_FULL_GAS,
 			InAppManager.IAP_PACK_SMALL, InAppManager.IAP_PACK_MILITARY, InAppManager.IAP_PACK_COMMERCIAL,

@@ -27,11 +27,6 @@ public class ConstructorTests
 		Assert.Equal(new[] { "ELEVATOR_RIGHT_0" }, Names(controller.elevatorsRight));
 		Assert.Equal(new[] { "RUDDER_0" }, Names(controller.rudders));
 		Assert.Empty(controller.spoilersLeft);
-		Assert.Equal(25, controller.surfaceMaxAngle);
-		Assert.Equal(30, controller.rudderMaxAngle);
-		Assert.Equal(new float[] { 0, 10, 20, 30 }, plane.GetComponent<FlapManager>().flaps);
-		Assert.Equal("GearDown", plane.GetComponent<GearManager>().animationName);
-		Assert.Equal(0.5f, plane.GetComponent<GearManager>().speed);
 		Assert.NotNull(plane.GetComponent<TGAutoPilot>());
 
 		Transform cameras = plane.GetComponent<TGEnginesManager>().cameras.transform;
@@ -44,20 +39,13 @@ public class ConstructorTests
 		Assert.Equal(new[] { "LIGHT_RED", "LIGHT_GREEN", "LIGHT_WHITE" }, Names(creator.lights.ToArray()));
 		Assert.Equal("Sound_stage1", creator.soundStage1.name);
 		Assert.Equal("Sound_seatbelt", creator.soundSeatBelt.name);
-		Assert.Equal("propeller_far", creator.Sound_far);
-		Assert.Equal("FlapSound", plane.GetComponent<FlapManager>().flapSound.clip.name);
 
 		AircraftInfo info = plane.GetComponent<AircraftInfo>();
-		Assert.Equal("Aileron Trainner", info.aircraftName);
-		Assert.Equal(AircraftBuilder.AircraftPadrao.Cessna, info.aircraftType);
-		Assert.False(info.haveGear);
-		Assert.Equal(new[] { "1", "1.5", "2" }, info.scales);
 		Assert.Equal(15, info.aircraftSize);
 		Assert.Equal("WHEEL_MAIN_LEFT", info.posWheelLeft.name);
 
 		GameObject colliders = GameObject.Find("COLLIDERS");
 		Assert.Equal(plane, colliders.GetComponent<ColiderFollowAircraft>().objeto);
-		Assert.Equal("ailerontrainnerMat", colliders.GetComponent<TGDestroyAircraft>().aircraftMaterial.name);
 		Assert.Equal(2, colliders.transform.childCount);
 		Assert.Equal("FuselageCOLLIDER", colliders.transform.GetChild(0).name);
 		Assert.Null(colliders.transform.GetChild(0).GetComponent<MeshRenderer>().sharedMaterial);

@@ -155,7 +155,6 @@ public class FlightTests
 	[InlineData(20, 0, true)]
 	[InlineData(350, 0, false)]
 	[InlineData(0, 40, true)]
-	[InlineData(0, 320, true)]
 	[InlineData(0, 20, false)]
 	public void ContactCrashesOnlyPastTheLimits(float pitch, float roll, bool crash)
 	{

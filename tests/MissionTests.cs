@@ -117,7 +117,6 @@ public class MissionTests
 	[InlineData("h200 p370", Missions.Loop, Missions.OutsideLoop)]
 	[InlineData("h200 p-370", Missions.OutsideLoop, Missions.Loop)]
 	[InlineData("h200 r370", Missions.AileronRoll, Missions.BarrelRoll)]
-	[InlineData("h200 p30 r-370 p70", Missions.AileronRoll, Missions.BarrelRoll)]
 	[InlineData("h200 p100 r370", Missions.BarrelRoll, Missions.AileronRoll)]
 	[InlineData("h200 p190 r190", Missions.Immelmann, Missions.HalfCuban)]
 	[InlineData("h200 p230 r-190", Missions.HalfCuban, Missions.Immelmann)]

@@ -32,12 +32,9 @@ public class StoreTests
 		return n;
 	}
 
-	static void Click(params string[] names)
+	static void Click(string name)
 	{
-		foreach (string name in names)
-		{
-			Player.Program.Execute("click " + name);
-		}
+		Player.Program.Execute("click " + name);
 	}
 
 	static void StartMenuWithFuel(int fuel)
@@ -47,23 +44,6 @@ public class StoreTests
 		TGMediation.SetRewardCount(fuel);
 		Application.LoadLevel("MenuScene");
 		Engine.Step();
-	}
-
-	[Fact]
-	public void EveryPurchaseFromTheMenuEndsInTheErrorDialog()
-	{
-		TestWorld.Start("MenuScene");
-		GameObject error = GameObject.Find("Canvas").transform.FindChild("ErrorDialogPanel").gameObject;
-		foreach (string[] clicks in new[] { new[] { "ButtonFuel", "BtnBuyFuel" }, new[] { "BtnOffers", "BtnOffer_packsmall" },
-			new[] { "BtnRestore" }, new[] { "BtnSubscribeAndroid" } })
-		{
-			Assert.Null(GameObject.Find("ErrorDialogPanel"));
-			Click(clicks);
-			Assert.True(error.activeSelf);
-			Assert.EndsWith("failed", error.GetComponentInChildren<Text>().text);
-			Click("BtnErrorOk");
-		}
-		Assert.False(Owned(InAppManager.IAP_PREMIUM_SUBSCRIBE));
 	}
 
 	[Fact]

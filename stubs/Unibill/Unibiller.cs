@@ -53,11 +53,6 @@ public static class Unibiller
 		}
 	}
 
-	public static decimal GetCurrencyBalance(string currencyId)
-	{
-		return 0;
-	}
-
 	/// <summary>
 	/// For tests only: the store's answer to a paid purchase, told to the listener as a completed purchase.
 	/// </summary>

@@ -6,7 +6,6 @@ namespace UnityEngine {
 
 		public Bounds (Vector3 center, Vector3 size) { this.center = center; extents = size * 0.5f; }
 
-		public Vector3 size { get { return extents * 2f; } set { extents = value * 0.5f; } }
 		public Vector3 min { get { return center - extents; } }
 		public Vector3 max { get { return center + extents; } }
 
@@ -39,7 +38,5 @@ namespace UnityEngine {
 			distance = tMin;
 			return true;
 		}
-
-		public override string ToString () { return "Center: " + center + ", Extents: " + extents; }
 	}
 }

@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine.Color (Unity is not available here): RGBA colour with float channels.
-using System.Globalization;
-
 namespace UnityEngine {
 	public struct Color {
 		public float r, g, b, a;
@@ -9,9 +7,5 @@ namespace UnityEngine {
 		public Color (float r, float g, float b) : this(r, g, b, 1f) { }
 
 		public static Color white { get { return new Color(1f, 1f, 1f, 1f); } }
-
-		public override string ToString () {
-			return string.Format(CultureInfo.InvariantCulture, "RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 }

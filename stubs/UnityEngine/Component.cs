@@ -14,12 +14,7 @@ namespace UnityEngine {
 		public Component camera { get { throw new NotSupportedException("Use GetComponent<Camera>() instead."); } }
 
 		public T GetComponent<T> () { return go.GetComponent<T>(); }
-		public Component GetComponent (Type type) { return go.GetComponent(type); }
 		public T GetComponentInChildren<T> () { return go.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T> (bool includeInactive) { return go.GetComponentInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T> () { return go.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T> (bool includeInactive) { return go.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T> () { return go.GetComponentInParent<T>(); }
-		public void SendMessage (string methodName) { go.SendMessage(methodName); }
 	}
 }

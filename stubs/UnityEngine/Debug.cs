@@ -4,7 +4,6 @@ namespace UnityEngine {
 		static string Text (object message) { return message == null ? "Null" : message.ToString(); }
 
 		public static void Log (object message) { Engine.Output(Text(message)); }
-		public static void LogWarning (object message) { Engine.Output("Warning: " + Text(message)); }
 		public static void LogError (object message) { Engine.Output("Error: " + Text(message)); }
 	}
 }

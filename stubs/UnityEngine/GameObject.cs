@@ -12,15 +12,11 @@ namespace UnityEngine {
 		public int layer { get; set; }
 		public string tag { get; set; } = "Untagged";
 
-		public GameObject () : this("New Game Object") { }
 		public GameObject (string name) {
 			this.name = name;
 			isAsset = Engine.assetDepth > 0;
 			Engine.Register(this);
 			trans = (Transform)AddRaw(typeof(Transform));
-		}
-		public GameObject (string name, params Type[] components) : this(name) {
-			foreach (var t in components) AddComponent(t);
 		}
 
 		public Transform transform { get { return trans; } }

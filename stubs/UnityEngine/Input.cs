@@ -28,7 +28,6 @@ namespace UnityEngine {
 		}
 		public static void PressKey (KeyCode key) { keysDown.Add(key); }
 		public static void SetAxis (string axisName, float value) { axes[axisName] = value; }
-		public static void SetAcceleration (Vector3 value) { acceleration = value; }
 
 		internal static void EndFrame () {
 			keysDown.Clear();

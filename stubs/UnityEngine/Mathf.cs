@@ -7,7 +7,6 @@ namespace UnityEngine {
 		public const float Rad2Deg = (float)(180.0 / Math.PI);
 
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Abs (float v) { return Math.Abs(v); }
 		public static float Ceil (float v) { return (float)Math.Ceiling(v); }
 		public static float Sign (float v) { return v >= 0f ? 1f : -1f; }

@@ -10,7 +10,6 @@ namespace UnityEngine {
 		string objectName = "";
 
 		public virtual string name { get { return objectName; } set { objectName = value; } }
-		public int GetInstanceID () { return id; }
 
 		internal Object ShallowCopy () {
 			var copy = (Object)MemberwiseClone();
@@ -30,7 +29,6 @@ namespace UnityEngine {
 			return (other == null || o != null) && this == o;
 		}
 		public override int GetHashCode () { return id; }
-		public override string ToString () { return name + " (" + GetType().FullName + ")"; }
 
 		public static Object Instantiate (Object original) { return Cloner.Instantiate(original, false, Vector3.zero, Quaternion.identity); }
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation) {

@@ -1,6 +1,5 @@
 // Stand-in for UnityEngine.Quaternion (Unity is not available here): rotations, Euler angles in Unity's Z-X-Y order.
 using System;
-using System.Globalization;
 
 namespace UnityEngine {
 	public struct Quaternion {
@@ -123,8 +122,5 @@ namespace UnityEngine {
 
 		public override bool Equals (object o) { return o is Quaternion && this == (Quaternion)o; }
 		public override int GetHashCode () { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2) ^ (w.GetHashCode() >> 1); }
-		public override string ToString () {
-			return string.Format(CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1}, {3:F1})", x, y, z, w);
-		}
 	}
 }

@@ -19,6 +19,5 @@ namespace UnityEngine {
 			get { return (Material[])sharedMaterials.Clone(); }
 			set { sharedMaterials = (Material[])value.Clone(); sharedMaterial = value.Length > 0 ? value[0] : null; }
 		}
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 }

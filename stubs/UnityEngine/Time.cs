@@ -14,14 +14,11 @@ namespace UnityEngine {
 			}
 		}
 		public static float deltaTime { get { return inFixed ? fixedDeltaTime : frameDelta; } }
-		public static float time { get { return (float)(inFixed ? fixedTimeD : timeD); } }
-		public static float unscaledDeltaTime { get; private set; }
 		public static float fixedDeltaTime { get; set; } = 0.02f;
 		public static int frameCount { get; private set; }
 
 		internal static void BeginFrame (float unscaled) {
 			frameCount++;
-			unscaledDeltaTime = unscaled;
 			unscaledTimeD += unscaled;
 			frameDelta = unscaled * scale;
 			timeD += frameDelta;
@@ -29,7 +26,7 @@ namespace UnityEngine {
 
 		internal static void Reset () {
 			scale = 1f; frameDelta = 0f; timeD = fixedTimeD = unscaledTimeD = 0;
-			inFixed = false; unscaledDeltaTime = 0f; fixedDeltaTime = 0.02f; frameCount = 0;
+			inFixed = false; fixedDeltaTime = 0.02f; frameCount = 0;
 		}
 	}
 }

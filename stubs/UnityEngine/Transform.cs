@@ -38,9 +38,6 @@ namespace UnityEngine {
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return par == null ? lscale : Vector3.Scale(par.lossyScale, lscale); } }
 
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
 		public Vector3 TransformPoint (Vector3 p) {
 			p = lpos + lrot * Vector3.Scale(lscale, p);
 			return par == null ? p : par.TransformPoint(p);
@@ -105,7 +102,6 @@ namespace UnityEngine {
 			else rotation = Quaternion.Euler(euler) * rotation;
 		}
 		public void Rotate (float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-		public void Rotate (float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
 
 		public void RotateAround (Vector3 point, Vector3 axis, float angle) {
 			var q = Quaternion.AngleAxis(angle, axis);
@@ -114,8 +110,6 @@ namespace UnityEngine {
 		}
 
 		public void LookAt (Transform target) { LookAt(target.position, Vector3.up); }
-		public void LookAt (Transform target, Vector3 worldUp) { LookAt(target.position, worldUp); }
-		public void LookAt (Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 		public void LookAt (Vector3 worldPosition, Vector3 worldUp) {
 			Vector3 dir = worldPosition - position;
 			if (dir != Vector3.zero) rotation = Quaternion.LookRotation(dir, worldUp);

@@ -1,4 +1,4 @@
 // Stand-in for UnityEngine.Rendering.ReflectionProbeUsage (Unity is not available here).
 namespace UnityEngine.Rendering {
-	public enum ReflectionProbeUsage { Off = 0, BlendProbes = 1, BlendProbesAndSkybox = 2, Simple = 3 }
+	public enum ReflectionProbeUsage { Off = 0, BlendProbes = 1 }
 }

@@ -2,6 +2,5 @@
 namespace UnityEngine.UI {
 	public class Text : Graphic {
 		public string text = "";
-		public int fontSize = 14;
 	}
 }
