@@ -7,7 +7,7 @@ using System.Reflection;
 
 namespace UnityEngine {
 	public static class Engine {
-		public static float FrameTime = 1f / 30f;
+		const float FrameTime = 1f / 30f;
 		public static bool QuitRequested;
 		public static Action<string> Output = Console.WriteLine;
 
@@ -88,7 +88,7 @@ namespace UnityEngine {
 			objects.Clear(); components.Clear(); pendingAwake.Clear(); coroutines.Clear(); invokes.Clear();
 			destroyQueue.Clear(); asyncLoads.Clear(); scenes.Clear(); resources.Clear();
 			buildDepth = 0; assetDepth = 0; inFrame = false; pendingLevel = null;
-			FrameTime = 1f / 30f; QuitRequested = false; Output = Console.WriteLine;
+			QuitRequested = false; Output = Console.WriteLine;
 			Time.Reset(); Input.Reset(); Screen.Reset(); Physics.Reset(); PlayerPrefs.Reset();
 			AudioListener.pause = false; Application.isMobilePlatform = true; Application.loadedLevelName = "";
 		}

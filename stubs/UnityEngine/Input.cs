@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine.Input (Unity is not available here): touches, keys, axes and acceleration that the host sets.
+// Stand-in for UnityEngine.Input (Unity is not available here): touches, keys and axes that the host sets; the
+// device lies flat (acceleration).
 using System.Collections.Generic;
 
 namespace UnityEngine {
@@ -7,7 +8,7 @@ namespace UnityEngine {
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 
-		public static Vector3 acceleration { get; private set; } = new Vector3(0f, 0f, -1f);
+		public static Vector3 acceleration { get { return new Vector3(0f, 0f, -1f); } }
 		public static Vector3 mousePosition { get; private set; }
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch[] touches { get { return touchList.ToArray(); } }
@@ -41,7 +42,6 @@ namespace UnityEngine {
 
 		internal static void Reset () {
 			touchList.Clear(); keysDown.Clear(); axes.Clear();
-			acceleration = new Vector3(0f, 0f, -1f);
 			mousePosition = Vector3.zero;
 		}
 	}
