@@ -11,8 +11,9 @@ namespace Player
 	public static class MenuSceneBuilder
 	{
 		// The packs of the offers panel, each with its purchase button.
-		public static readonly string[] Offers = { "packall", "premiumsubscribe", "packsmall", "packmilitary", "packcommercial",
-			"europepack", "northamericapack" };
+		public static readonly string[] Offers = { InAppManager.IAP_ALL_PRODUCTS, InAppManager.IAP_PREMIUM_SUBSCRIBE,
+			InAppManager.IAP_PACK_SMALL, InAppManager.IAP_PACK_MILITARY, InAppManager.IAP_PACK_COMMERCIAL, InAppManager.IAP_PACK_EUROPE,
+			InAppManager.IAP_PACK_AMERICA };
 
 		public static void Register()
 		{
@@ -133,8 +134,8 @@ namespace Player
 			offersPanel.SetActive(false);
 			menu.iOSSubscriptionButton = NewImage("BtnSubscribeIOS", canvas);
 			menu.AndroidSubscriptionButton = NewImage("BtnSubscribeAndroid", canvas);
-			Wire(menu.iOSSubscriptionButton, inApp, "StartPurchase", "premiumsubscribe");
-			Wire(menu.AndroidSubscriptionButton, inApp, "StartPurchase", "premiumsubscribe");
+			Wire(menu.iOSSubscriptionButton, inApp, "StartPurchase", InAppManager.IAP_PREMIUM_SUBSCRIBE);
+			Wire(menu.AndroidSubscriptionButton, inApp, "StartPurchase", InAppManager.IAP_PREMIUM_SUBSCRIBE);
 
 			GameObject error = NewImage("ErrorDialogPanel", canvas);
 			NewText("TextError", error.transform, "");
@@ -209,7 +210,7 @@ namespace Player
 			return o;
 		}
 
-		static Text NewText(string name, Transform parent, string text)
+		internal static Text NewText(string name, Transform parent, string text)
 		{
 			Text t = UI(name, parent).AddComponent<Text>();
 			t.text = text;

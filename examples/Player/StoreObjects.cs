@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 namespace Player
 {
@@ -19,11 +18,8 @@ namespace Player
 			offers.checks = new GameObject[packs.Length];
 			for (int i = 0; i < packs.Length; i++)
 			{
-				GameObject check = new GameObject("CheckOwned_" + packs[i]);
-				check.AddComponent<RectTransform>();
-				check.transform.SetParent(canvas.FindChild("OffersPanel/BtnOffer_" + packs[i]));
-				check.AddComponent<Text>().text = packs[i] + " owned";
-				offers.checks[i] = check;
+				Transform button = canvas.FindChild("OffersPanel/BtnOffer_" + packs[i]);
+				offers.checks[i] = MenuSceneBuilder.NewText("CheckOwned_" + packs[i], button, packs[i] + " owned").gameObject;
 			}
 		}
 	}
