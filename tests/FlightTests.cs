@@ -124,7 +124,7 @@ public class FlightTests
 	}
 
 	[Fact]
-	public void NoseDownOnTheGroundCrashesAndResetBringsThePlaneBack()
+	public void GroundContactCrashesAndResetBringsThePlaneBack()
 	{
 		Fly();
 		Click("BtnReset");
@@ -132,9 +132,12 @@ public class FlightTests
 		Assert.True(Object.FindObjectOfType<TerrainScript>().GetComponent<MeshRenderer>().enabled);
 		GameObject plane = Object.FindObjectOfType<TGPlaneControl>().gameObject;
 		Vector3 start = plane.transform.position;
-		Player.Program.Execute("fly h-1 p-30");
+		Player.Program.Execute("fly h-1");
 		Assert.True(Object.FindObjectOfType<TGDestroyAircraft>().isDestroyed);
 		Assert.True(plane.GetComponent<Rigidbody>().isKinematic);
+		Vector3 crashed = plane.transform.position;
+		Player.Program.Execute("pass FinishMissionZone");
+		Assert.Equal(crashed, plane.transform.position);
 
 		Click("BtnReset");
 		Engine.Run(0.2f);

@@ -70,8 +70,8 @@ namespace Player
 				Engine.Run(Number(w[1]));
 				break;
 			case "fly":
-				Transform plane = Plane();
-				for (int i = 1; i < w.Length && plane != null; i++)
+				Transform plane;
+				for (int i = 1; i < w.Length && (plane = Plane()) != null; i++)
 				{
 					Fly(plane, w[i][0], Number(w[i].Substring(1)));
 				}
@@ -114,8 +114,14 @@ namespace Player
 			if (plane == null)
 			{
 				Engine.Output("no aircraft");
+				return null;
 			}
-			return plane != null ? plane.transform : null;
+			if (UnityEngine.Object.FindObjectOfType<TGDestroyAircraft>().isDestroyed)
+			{
+				Engine.Output("aircraft crashed");
+				return null;
+			}
+			return plane.transform;
 		}
 
 		// The game has no flight model: the player's hand moves the aircraft. 'h': that many metres above the start,

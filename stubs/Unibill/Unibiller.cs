@@ -1,5 +1,5 @@
 // Stand-in for the Unibill billing SDK (Unibiller): no store is reachable, so it answers unpaid. A purchase always
-// fails, a restore restores nothing, currency balances are 0. Only a test's own CompletePurchase completes one.
+// fails, a restore restores nothing. Only a test's own CompletePurchase completes one.
 using System;
 using System.Collections.Generic;
 
