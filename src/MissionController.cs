@@ -34,6 +34,7 @@ public class MissionController : MonoBehaviour {
 	public GameObject  MissionCompleteIsLanded;
 
 	private float auxTimeScale;
+	private float helpTimeScale;
 
 	private TGGameManager tggm;
 	private bool isLanded;
@@ -136,12 +137,13 @@ public class MissionController : MonoBehaviour {
 				// misCom only reaches the slot count after the loop has seen every slot full, so
 				// completion fires at most once per call.
 				if(misCom >= idMission.Length){
-					// The first full set of manoeuvres opens the panel; once the landing list is
-					// active, a full set means the plane has landed.
-					if(!manouversCompleteds){
+					// The first full set of manoeuvres opens the panel, once; once the landing list
+					// is active, a full set means the plane has landed.
+					if(!manouversCompleteds && !missionCompleted){
+						missionCompleted = true;
 						MissionCompleted();
 						PauseScript.missionCompleted = true;
-					}else {
+					}else if(manouversCompleteds){
 						isLanded = true;
 						Invoke("MissionCompleted",1.5f);
 					}
@@ -238,7 +240,7 @@ public class MissionController : MonoBehaviour {
 	}
 
 	public void BtnHelp(int btn){
-		auxTimeScale = Time.timeScale;
+		helpTimeScale = Time.timeScale;
 		Time.timeScale = 0;
 		panelDescription.SetActive(true);
 		// The help image index is the mission id minus one, so id 1 shows panelDescriptionImgs[0].
@@ -247,7 +249,7 @@ public class MissionController : MonoBehaviour {
 
 	public void BtnClose(){
 		// Restores the scale saved by BtnHelp, which paused the game with scale 0.
-		Time.timeScale = auxTimeScale;
+		Time.timeScale = helpTimeScale;
 		panelDescription.SetActive(false);
 	}
 }

@@ -29,6 +29,8 @@ public class RewindButton : MonoBehaviour {
 	float timeToSave;
 	int saveCount;
 	int saveLastCount;
+	// How many slots behind saveCount hold poses of this plane; rewind goes no further back.
+	int savedSlots;
 	bool replayIsOn;
 
 	ParticleSystem particleSmoke;
@@ -37,6 +39,7 @@ public class RewindButton : MonoBehaviour {
 	public void Start(){
 		resetBtn.SetActive(true);
 		replayIconDisplay.SetActive(false);
+		savedSlots = 0;
 		Airplane = FindObjectOfType<TGPlaneControl>().gameObject;
 		AirplaneTransform = Airplane.transform;
 		PlaneRigidBody = Airplane.GetComponent<Rigidbody>();
@@ -59,6 +62,7 @@ public class RewindButton : MonoBehaviour {
 			SavedPos [saveCount] = AirplaneTransform.position;
 			savedRot [saveCount] = AirplaneTransform.eulerAngles;
 			saveCount += 1;
+			if (savedSlots < 599) savedSlots += 1;
 
 			if (saveCount > 599) {
 				saveCount = 0;
@@ -67,9 +71,10 @@ public class RewindButton : MonoBehaviour {
 
 		}
 
-		if (timeToSave > 0.05f && rewindStarted && !replayIsOn) {
+		if (timeToSave > 0.05f && rewindStarted && !replayIsOn && savedSlots > 0) {
 
 			saveCount -= 1;
+			savedSlots -= 1;
 			if (saveCount < 0) {
 				saveCount = 599;
 			}
@@ -86,6 +91,7 @@ public class RewindButton : MonoBehaviour {
 		if (timeToSave > 0.05f && !rewindStarted && replayIsOn) {
 
 			saveCount += 1;
+			savedSlots += 1;
 			if (saveCount > 599) {
 				saveCount = 0;
 			}

@@ -36,6 +36,12 @@ public class ScreenFade : MonoBehaviour
 
 	void Awake() 
 	{
+		// A scene loaded again brings a second fade; the one already kept stays the instance.
+		if(instance != null)
+		{
+			Destroy(gameObject);
+			return;
+		}
 		DontDestroyOnLoad (gameObject);
 		instance = this;
 		currentGUITexture.color = Color.white;
@@ -151,9 +157,12 @@ public class ScreenFade : MonoBehaviour
 					status = Status.fade_max;
 				}
 			}
-			else if((status == Status.fade_max) && (eventTarget != null))
+			else if(status == Status.fade_max)
 			{
-				eventTarget.SendMessage(eventTargetFunction);
+				if(eventTarget != null)
+				{
+					eventTarget.SendMessage(eventTargetFunction);
+				}
 				
 				variation = -variation;
 				status = Status.fade_out;

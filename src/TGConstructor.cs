@@ -262,9 +262,9 @@ public class TGConstructor : MonoBehaviour {
         GameObject[] elevator = getControlSurfaces(BuilderVARIABLES.ELEVATOR_RIGHT);
         GameObject[] lemes = getControlSurfaces(BuilderVARIABLES.RUDDER);
 
-        // This mixes the elevator's y with the rudder's x; the half distance is used as an offset
-        // to lift the rudder camera above and behind the rudder.
-        float rudderdist = Mathf.Abs(elevator[0].transform.position.y - lemes[0].transform.position.x) / 2;
+        // Half the height between elevator and rudder lifts the rudder camera above and behind the
+        // rudder.
+        float rudderdist = Mathf.Abs(elevator[0].transform.position.y - lemes[0].transform.position.y) / 2;
         setToSamePosition(rudder.gameObject, lemes[0]);
         rudder.transform.localPosition = new Vector3(rudder.transform.localPosition.x, rudder.transform.localPosition.y + rudderdist, rudder.transform.localPosition.z + rudderdist);
         rudder.transform.Rotate(new Vector3(20, 0, 0));

@@ -17,6 +17,13 @@ public class TGHeyZap : MonoBehaviour{
     private static bool _isReadyVideo = false;
 
     /// <summary>
+    /// Set from "show" until the ad hides or fails; the refetch made on "show" can fail while the
+    /// ad is still on screen.
+    /// </summary>
+    private static bool _isShowingInterstitial = false;
+    private static bool _isShowingVideo = false;
+
+    /// <summary>
     /// Records whether the banner was last asked to be shown, so listener setup can restore that
     /// state.
     /// </summary>
@@ -190,6 +197,7 @@ public class TGHeyZap : MonoBehaviour{
             if (adState.Equals("show"))
             {
                 _isReadyVideo = false;
+                _isShowingVideo = true;
 
                 // Refetch as soon as one ad starts so the next one can be ready when this closes.
                 HZVideoAd.Fetch();
@@ -199,6 +207,7 @@ public class TGHeyZap : MonoBehaviour{
 
             if (adState.Equals("hide"))
             {
+                _isShowingVideo = false;
                 TGMediation.InterstitialFinished();
             }
             if (adState.Equals("click"))
@@ -208,6 +217,7 @@ public class TGHeyZap : MonoBehaviour{
             if (adState.Equals("failed"))
             {
                 _isReadyVideo = false;
+                _isShowingVideo = false;
                 TGMediation.InterstitialFinished();
             }
             if (adState.Equals("available"))
@@ -217,8 +227,12 @@ public class TGHeyZap : MonoBehaviour{
             if (adState.Equals("fetch_failed"))
             {
                 _isReadyVideo = false;
-                // A failed fetch also resumes, in case a pause was made while waiting on this ad.
-                TGMediation.ResumeGame();
+                // A failed fetch also resumes, in case a pause was made while waiting on this ad,
+                // but not while a video is still on screen.
+                if (!_isShowingVideo)
+                {
+                    TGMediation.ResumeGame();
+                }
             }
 
             if (adState.Equals("audio_starting"))
@@ -243,6 +257,7 @@ public class TGHeyZap : MonoBehaviour{
             if (adState.Equals("show"))
             {
                 _isReadyInterstitial = false;
+                _isShowingInterstitial = true;
 
                 HZInterstitialAd.Fetch();
 
@@ -252,6 +267,7 @@ public class TGHeyZap : MonoBehaviour{
 
             if (adState.Equals("hide"))
             {
+                _isShowingInterstitial = false;
                 TGMediation.InterstitialFinished();
                  
             }
@@ -262,6 +278,7 @@ public class TGHeyZap : MonoBehaviour{
             if (adState.Equals("failed"))
             {
                 _isReadyInterstitial = false;
+                _isShowingInterstitial = false;
                 TGMediation.InterstitialFinished();
             }
             if (adState.Equals("available"))
@@ -271,7 +288,10 @@ public class TGHeyZap : MonoBehaviour{
             if (adState.Equals("fetch_failed"))
             {
                 _isReadyInterstitial = false;
-                TGMediation.ResumeGame();
+                if (!_isShowingInterstitial)
+                {
+                    TGMediation.ResumeGame();
+                }
             }
 
             if (adState.Equals("audio_starting"))

@@ -177,6 +177,7 @@ public class FlightTests
 	public void RewindGoesBackThenReplaysAndWaitsForThePlayer()
 	{
 		GameObject plane = Fly();
+		Vector3 start = plane.transform.position;
 		plane.GetComponent<Rigidbody>().velocity = new Vector3(0, 0, 10);
 		Engine.Run(3);
 		Vector3 clicked = plane.transform.position;
@@ -185,7 +186,9 @@ public class FlightTests
 		Assert.Equal(3, Time.timeScale);
 		Engine.Run(0.5f);
 		Assert.True(plane.transform.position.z < clicked.z - 5);
-		Engine.Run(13.5f);
+		Engine.Run(2);
+		Assert.True(Vector3.Distance(start, plane.transform.position) < 1);
+		Engine.Run(11.5f);
 		Assert.Equal(0, Time.timeScale);
 		Assert.True(Vector3.Distance(clicked, plane.transform.position) < 1);
 		Assert.Equal(new Vector3(0, 0, 10), plane.GetComponent<Rigidbody>().velocity);

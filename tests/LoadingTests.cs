@@ -82,6 +82,9 @@ public class LoadingTests
 		Assert.True(target.calledAt[0] >= 1);
 		Assert.True(alphas.IndexOf(1) > 3);
 		Assert.Equal(0, alphas[alphas.Count - 1]);
+
+		ScreenFade.Fade(null, null);
+		Assert.Equal(0, Alphas(30)[29]);
 	}
 
 	[Fact]
@@ -97,5 +100,17 @@ public class LoadingTests
 		Assert.True(alphas[0] < 1 && alphas[0] > 0);
 		Assert.Equal(0, alphas[alphas.Count - 1]);
 		Assert.Single(target.calledAt);
+	}
+
+	[Fact]
+	public void TheMenuBuiltAgainWithItsFadeKeepsOneFade()
+	{
+		MakeFade();
+		Engine.RegisterScene("MenuAgain", () =>
+			new GameObject("ScreenFade").AddComponent<ScreenFade>().currentGUITexture = new GameObject("Texture").AddComponent<GUITexture>());
+		Application.LoadLevel("MenuAgain");
+		Engine.Step();
+		Assert.Same(fade, Object.FindObjectOfType<ScreenFade>());
+		Assert.Single(Object.FindObjectsOfType<ScreenFade>());
 	}
 }

@@ -72,8 +72,10 @@ public class MissionTests
 		Engine.Run(1.5f);
 		Assert.NotNull(GameObject.Find("MissionCompleteFeedback"));
 		Assert.Equal(0.1f, Time.timeScale);
+		Player.Program.Execute("fly h200 p360");
 		Player.Program.Execute("click BtnTryToLand");
 		Player.Program.Execute("wait 1.5");
+		Assert.Equal(1f, Time.timeScale);
 		Assert.Equal(new[] { "Land the aircraft", "0/1" }, new[] { Shown("ManouverName0"), Shown("ManouverTime0") });
 		Player.Program.Execute("fly h100 h0");
 		Player.Program.Execute("wait 3");
