@@ -137,8 +137,8 @@ public class MissionController : MonoBehaviour {
 				// misCom only reaches the slot count after the loop has seen every slot full, so
 				// completion fires at most once per call.
 				if(misCom >= idMission.Length){
-					// The first full set of manoeuvres opens the panel, once; once the landing list
-					// is active, a full set means the plane has landed.
+					// Only the first full set of manoeuvres opens the panel; once the landing list is
+					// active, a full set means the plane has landed.
 					if(!manouversCompleteds && !missionCompleted){
 						missionCompleted = true;
 						MissionCompleted();
