@@ -75,7 +75,6 @@ public class MissionController : MonoBehaviour {
 	public void MissionGenerate (){
 		for(int i =0; i < idMission.Length; i++){
 			if( idMission[i] > 0){
-				idMission[i] = idMission[i];
 				manouverDisplay[i].SetActive(true);
 				starCompletedBtn[i].GetComponent<Image>().sprite = starCompletedImg[0];
 				manouverName[i].text = missionDescription(idMission[i]);
@@ -92,12 +91,12 @@ public class MissionController : MonoBehaviour {
 						posZ = 0;
 							
 						posX = Random.Range(1000,1500);
-						// Ids 10 and 13 stay at ground level (y = 0); the others are lifted to
+						// Poles and goals stay at ground level (y = 0); the others are lifted to
 						// between 150 and 350.
-						if(idMission[i] != 10 && idMission[i] != 13)posY = Random.Range(150,350);
+						if(idMission[i] != (int)Missions.Pole && idMission[i] != (int)Missions.Goal)posY = Random.Range(150,350);
 						posZ = Random.Range(-200,500);
-						GameObject bla = Instantiate(manouverPrefs[idMission[i] -10],new Vector3(posX,posY,posZ),Quaternion.Euler(0,0,0)) as GameObject;
-						bla.transform.Rotate(0, Random.Range(0.0f,180.0f), 0);		
+						GameObject target = Instantiate(manouverPrefs[idMission[i] -10],new Vector3(posX,posY,posZ),Quaternion.Euler(0,0,0)) as GameObject;
+						target.transform.Rotate(0, Random.Range(0.0f,180.0f), 0);		
 					}
 				}
 			}
