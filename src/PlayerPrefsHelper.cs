@@ -10,8 +10,8 @@ public class PlayerPrefsHelper
 
 	public static MissionStatus GetMissionStatus(string airplaneName, string missionName)
 	{
-		// Missions with no saved status read as value 2.
-		return ((MissionStatus) PlayerPrefs.GetInt(airplaneName + "_" + missionName, 2));
+		// Missions with no saved status read as locked.
+		return ((MissionStatus) PlayerPrefs.GetInt(airplaneName + "_" + missionName, (int) MissionStatus.Locked));
 	}
 
 	public static void SetLastAirplane(string airplaneGroupName, string airplaneName)
