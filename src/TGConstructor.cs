@@ -135,9 +135,8 @@ public class TGConstructor : MonoBehaviour {
 
     private void setLayerAircraft()
     {
-        // The lookup result is unused; the call refreshes childs so the loop below walks the
-        // current hierarchy.
-        var obj = getChildByName(ANY_OBJECT);
+        // The lookup refreshes childs so the loop below walks the current hierarchy.
+        getChildByName(ANY_OBJECT);
 
         for (int i = 0; i < childs.Count; i++)
         {
@@ -199,7 +198,7 @@ public class TGConstructor : MonoBehaviour {
         float dist = Mathf.Abs(leme[0].transform.position.z - pivotGravity.transform.position.z);
         creator.dist = dist;
 
-        var obj = getChildByName(ANY_OBJECT);
+        getChildByName(ANY_OBJECT);
 
         for (int i = 0; i < childs.Count; i++)
         {
@@ -403,7 +402,7 @@ public class TGConstructor : MonoBehaviour {
 
     private void setSounds()
     {
-        var obj = getChildByName(ANY_OBJECT);
+        getChildByName(ANY_OBJECT);
 
         creator.Sound_far = Sound_far;
         creator.Sound_stage1 = Sound_stage1;
@@ -518,7 +517,7 @@ public class TGConstructor : MonoBehaviour {
         WingManager wingManager = aircraft.AddComponent<WingManager>();
         wingManager.animationName = animationNames[3];
 
-        var obj = getChildByName(ANY_OBJECT);
+        getChildByName(ANY_OBJECT);
         for (int i = 0; i < childs.Count; i++)
         {
             GameObject temp = (GameObject)childs[i];
@@ -595,7 +594,7 @@ public class TGConstructor : MonoBehaviour {
         Transform t = pivotGravity.transform.parent;
         pivotGravity.transform.parent = null;
 
-        var obj = getChildByName(ANY_OBJECT);
+        getChildByName(ANY_OBJECT);
 
         for (int i = 0; i < childs.Count; i++)
         {
@@ -630,7 +629,7 @@ public class TGConstructor : MonoBehaviour {
 
     private void modelColiderRemoveMaterial()
     {
-        var obj = getChildByName(ANY_OBJECT);
+        getChildByName(ANY_OBJECT);
 
         GameObject pivotGameObject = new GameObject("COLLIDERS");
         pivotGameObject.transform.parent = aircraft.transform;
@@ -672,7 +671,7 @@ public class TGConstructor : MonoBehaviour {
 
     private void prepareModelCollider()
     {
-        var obj = getChildByName(ANY_OBJECT);
+        getChildByName(ANY_OBJECT);
 
         for (int i = 0; i < childs.Count; i++)
         {
@@ -937,7 +936,7 @@ public class TGConstructor : MonoBehaviour {
 
     private void configureMeshRenders()
     {
-        var obj = getChildByName("any");
+        getChildByName(ANY_OBJECT);
         for (int i = 0; i < childs.Count; i++)
         {
             GameObject temp = (GameObject)childs[i];
