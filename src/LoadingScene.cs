@@ -38,7 +38,6 @@ public class LoadingScene : MonoBehaviour
 		
 		while (!async.isDone)
 		{
-			percent = async.progress;
 			percent = (async.progress < lastPercent) ? lastPercent : async.progress;
 
 			completion.text = " " + (int) (percent * 100) + " %";
