@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 2: the record reader, the fuel counter and the mission progress that a finished mission saves.
+/// The record reader, the fuel counter and the mission progress that a finished mission saves.
 /// </summary>
 public class CoreTests
 {

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Issue 3: the loading screen and the fade overlay.
+/// The loading screen and the fade overlay.
 /// </summary>
 public class LoadingTests
 {

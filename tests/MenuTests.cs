@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The menu's jobs as a player meets them: the lists with their marks, the selection shown on the play button,
+/// The menu as a player meets it: the lists with their marks, the selection shown on the play button,
 /// play and free flight with their locked and empty tank branches, sizes, control layout and the back key.
 /// </summary>
 public class MenuTests

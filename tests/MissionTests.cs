@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Missions in flight (issue 7): checklist and targets, counting passes and manoeuvres, completion, landing and the
+/// Missions in flight: checklist and targets, counting passes and manoeuvres, completion, landing and the
 /// way back to the menu.
 /// </summary>
 public class MissionTests
